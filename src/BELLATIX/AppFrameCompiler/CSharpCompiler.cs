@@ -1,0 +1,59 @@
+using Microsoft.CSharp;
+using System.CodeDom.Compiler;
+
+namespace AppFrameCompiler
+{
+    public class csCompiler
+    {
+        public string compile(string codeToCompile){
+            return compile_save(null, "", false, codeToCompile);
+        }
+
+        public string compile(string codeToCompile, string[] referenceAssemblies)
+        {
+            return compile_save(referenceAssemblies, "", false, codeToCompile);
+        }
+
+        public string compileAndSave(string codeToCompile, string outputFileName)
+        {
+            return compile_save(null, outputFileName, false, codeToCompile);
+        }
+
+        public string compileAndSave(string codeToCompile, string outputFileName, bool generateExecutable)
+        {
+            return compile_save(null, outputFileName, generateExecutable, codeToCompile);
+        }
+
+        public string compileAndSave(string codeToCompile, string outputFileName, bool generateExecutable,string[] referenceAssemblies)
+        {
+            return compile_save(referenceAssemblies, outputFileName, generateExecutable, codeToCompile);
+        }
+
+        public string compileAndSave(string codeToCompile, string outputFileName,string[] referenceAssemblies)
+        {
+            return compile_save(referenceAssemblies, outputFileName, false, codeToCompile);
+        }
+
+        
+        private string compile_save(string[] referenceAssemblies, string outPutFileName, bool isExecutable, string codeToCompile)
+        {
+            CSharpCodeProvider p = new CSharpCodeProvider();
+            ICodeCompiler icc = p.CreateCompiler();
+            string[] refAssemblies = { "System.dll" };
+            if (referenceAssemblies == null) referenceAssemblies = refAssemblies;
+            if (referenceAssemblies.Length < 1) referenceAssemblies = refAssemblies;
+            CompilerParameters cpars;
+            if (outPutFileName == "")
+                cpars = new CompilerParameters(referenceAssemblies);
+            else
+                cpars = new CompilerParameters(referenceAssemblies, outPutFileName);
+            cpars.GenerateExecutable = isExecutable;
+            CompilerResults cr = icc.CompileAssemblyFromSource(cpars, codeToCompile);
+            if (cr.Errors.Count > 0)
+            {
+                return cr.Errors[0].ErrorText;
+            }
+            return "success";
+        }
+    }
+}
