@@ -26,6 +26,13 @@ public class CsCompilerTests
     }
 
     [Fact]
+    public void WarningsAreNotErrors()
+    {
+        Assert.Equal("success", c.compile("class A { void M() { int x; } }"));
+        Assert.Contains("does not exist", c.compile("class A { void M() { int x; } int N() { return y; } }"));
+    }
+
+    [Fact]
     public void CompilesAgainstReferenceAssemblies()
     {
         Assert.NotEqual("success", c.compile(Xml, new string[0]));

@@ -49,9 +49,9 @@ namespace AppFrameCompiler
                 cpars = new CompilerParameters(referenceAssemblies, outPutFileName);
             cpars.GenerateExecutable = isExecutable;
             CompilerResults cr = icc.CompileAssemblyFromSource(cpars, codeToCompile);
-            if (cr.Errors.Count > 0)
+            foreach (CompilerError error in cr.Errors)
             {
-                return cr.Errors[0].ErrorText;
+                if (!error.IsWarning) return error.ErrorText;
             }
             return "success";
         }
