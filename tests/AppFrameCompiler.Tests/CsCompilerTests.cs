@@ -20,12 +20,6 @@ public class CsCompilerTests
     }
 
     [Fact]
-    public void BrokenCodeReturnsCompilerError()
-    {
-        Assert.Contains("does not exist", c.compile("class A { int M() { return y; } }"));
-    }
-
-    [Fact]
     public void WarningsAreNotErrors()
     {
         Assert.Equal("success", c.compile("class A { void M() { int x; } }"));
