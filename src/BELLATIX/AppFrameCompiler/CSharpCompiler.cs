@@ -35,7 +35,7 @@ namespace AppFrameCompiler
         }
 
         
-        private string compile_save(string[] referenceAssemblies, string outPutFileName, bool isExecutable, string codeToCompile)
+        private string compile_save(string[] referenceAssemblies, string outputFileName, bool isExecutable, string codeToCompile)
         {
             CSharpCodeProvider p = new CSharpCodeProvider();
             ICodeCompiler icc = p.CreateCompiler();
@@ -43,10 +43,10 @@ namespace AppFrameCompiler
             if (referenceAssemblies == null) referenceAssemblies = refAssemblies;
             if (referenceAssemblies.Length < 1) referenceAssemblies = refAssemblies;
             CompilerParameters cpars;
-            if (outPutFileName == "")
+            if (outputFileName == "")
                 cpars = new CompilerParameters(referenceAssemblies);
             else
-                cpars = new CompilerParameters(referenceAssemblies, outPutFileName);
+                cpars = new CompilerParameters(referenceAssemblies, outputFileName);
             cpars.GenerateExecutable = isExecutable;
             CompilerResults cr = icc.CompileAssemblyFromSource(cpars, codeToCompile);
             foreach (CompilerError error in cr.Errors)
